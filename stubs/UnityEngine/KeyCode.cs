@@ -1,0 +1,7 @@
+// Stand-in for Unity's KeyCode, not Unity.
+namespace UnityEngine {
+	public enum KeyCode {
+		None,
+		Escape
+	}
+}
