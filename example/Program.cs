@@ -44,11 +44,11 @@ public class Program {
 		Stopwatch clock = Stopwatch.StartNew ();
 		string shown = null;
 		while (Application.requestedLevel == null) {
-			bool lastLine = ended;
+			bool inputEnded = ended;
 			string line;
 			if (typed.TryDequeue (out line)) {
 				scene.Apply (line);
-			} else if (lastLine) {
+			} else if (inputEnded) {
 				break;
 			}
 			Engine.Step ((float)clock.Elapsed.TotalSeconds);

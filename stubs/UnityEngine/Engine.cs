@@ -53,7 +53,8 @@ namespace UnityEngine {
 			foreach (GameObject obj in scene.ToArray ()) {
 				foreach (Component component in obj.components.ToArray ()) {
 					MonoBehaviour behaviour = component as MonoBehaviour;
-					if (behaviour == null || !obj.activeInHierarchy || behaviour.started != (methodName != "Start")) {
+					//Start only on a behaviour not started yet, the rest only on one started
+					if (behaviour == null || !obj.activeInHierarchy || behaviour.started == (methodName == "Start")) {
 						continue;
 					}
 					behaviour.started = true;
