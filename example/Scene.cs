@@ -74,7 +74,7 @@ public class Scene {
 		return scene;
 	}
 
-	//the parts both boards have; a part is made only where the script has its field
+	//the parts both boards have; Set skips a field the script does not have
 	static Scene Board<T> (float gameSpeed) where T : MonoBehaviour, new() {
 		Engine.Clear ();
 		Scene scene = new Scene ();
