@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
+using Xunit;
 
 // The other player, speaking the network stand-in's wire to the board in this process.
 class Peer : IDisposable {
@@ -59,23 +60,25 @@ class Peer : IDisposable {
 		writer.WriteLine (line);
 	}
 
+	//steps the board until it sends a line; null once it has closed the connection
+	public string Next () {
+		for (int frame = 0; !(pending = pending ?? reader.ReadLineAsync ()).Wait (5); frame++) {
+			Assert.True (frame < 300, "nothing sent after 300 frames");
+			Engine.Step (Engine.fixedStep);
+		}
+		string line = pending.Result;
+		pending = null;
+		return line;
+	}
+
 	//steps the board until it has sent that line (null: until it has closed the connection), passing over others
 	public bool Sent (string expected) {
-		for (int frame = 0; frame < 300; frame++) {
-			pending = pending ?? reader.ReadLineAsync ();
-			if (!pending.Wait (5)) {
-				Engine.Step (Engine.fixedStep);
-				continue;
-			}
-			string line = pending.Result;
-			pending = null;
-			if (line == expected) {
-				return true;
-			} else if (line == null) {
+		for (string line = Next (); line != expected; line = Next ()) {
+			if (line == null) {
 				return false;
 			}
 		}
-		return false;
+		return true;
 	}
 
 	public void Leave () {

@@ -195,6 +195,7 @@ public class SungkaBoardMulti : MonoBehaviour {
 				Debug.Log("GAME OVER!");
 				string winner = whoWins();
 				networkView.RPC("theWinner", RPCMode.All, winner);
+				startTurn = false;
 			} 
 		}
 		
@@ -366,7 +367,7 @@ public class SungkaBoardMulti : MonoBehaviour {
 		int number = 0;
 		foreach(GameObject head in heads) {
 			int tempNum = int.Parse(head.GetComponentInChildren<Pebbles>().getPebbles());
-			while(tempNum > 7 && position >= number){
+			while(tempNum >= 7 && position >= number){
 				houses[position].GetComponentInChildren<Pebbles>().setPebbles(7 + string.Empty);
 				pebbles[position].SetActive(true);
 				tempNum -= 7;
@@ -430,6 +431,7 @@ public class SungkaBoardMulti : MonoBehaviour {
 					this.holeColor2 = string.Empty;
 					opponentMoved = true;
 					startTurn = true;
+					opponentFinish = true;
 					yield break;
 				}
 			}
@@ -627,6 +629,7 @@ public class SungkaBoardMulti : MonoBehaviour {
 		this.canClick = true;
 		this.cantProceed = true;
 		this.startTurn = true;
+		this.simultaneous = false;
 		this.opponentMoved = false;
 		if (opponentFinish) {
 			this.placingFinish = true;

@@ -123,6 +123,7 @@ public class SungkaBoard : MonoBehaviour {
 		if (isGameOver () && startTurn) {
 			Debug.Log ("GAME OVER!");
 			ourWinner = whoWins ();
+			startTurn = false;
 				
 
 
@@ -256,6 +257,7 @@ public class SungkaBoard : MonoBehaviour {
 								addScore (addToScore);
 
 						}
+						ourWinner = string.Empty;
 			
 						if (GameProgress.isFinished()) {
 								enterName.SetActive (true);
