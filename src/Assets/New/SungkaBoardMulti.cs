@@ -285,16 +285,16 @@ public class SungkaBoardMulti : MonoBehaviour {
 					positionClicked = i;
 				}
 			}
-			int totalLess = 0;
+			int countPebbles = 0;
 			
 			for(int i = 0; i <= 6; i++ ) {
 				if(int.Parse (houses[i].GetComponentInChildren<Pebbles>().getPebbles()) > 0){
-					totalLess+=1;
+					countPebbles+=1;
 				}
 			}
 			
 			
-			if (totalLess > 0) {
+			if (countPebbles > 0) {
 				canProceed = true;
 			}
 			
@@ -638,17 +638,17 @@ public class SungkaBoardMulti : MonoBehaviour {
 	#endregion
 	
 	public bool isGameOver() {
-		bool gameOver = true;
-		int totalLess = 0;
+		bool isOver = true;
+		int count = 0;
 		foreach (GameObject house in houses) {
 			if(int.Parse (house.GetComponentInChildren<Pebbles>().getPebbles()) > 0){
-				totalLess+=1;
+				count+=1;
 			}
 		}
-		if (totalLess > 0) {
-			gameOver = false;
+		if (count > 0) {
+			isOver = false;
 		}
-		return gameOver;
+		return isOver;
 	}
 
 	public string whoWins() {
