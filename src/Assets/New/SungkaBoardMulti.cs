@@ -653,11 +653,11 @@ public class SungkaBoardMulti : MonoBehaviour {
 
 	public string whoWins() {
 		string whoIsWinner = string.Empty;
-		int player1Pebs = int.Parse(heads[0].GetComponentInChildren<Pebbles>().getPebbles());
-		int player2Pebs = int.Parse(heads[1].GetComponentInChildren<Pebbles>().getPebbles()); 
-		if (player1Pebs > player2Pebs) {
+		int playerHead = int.Parse(heads[0].GetComponentInChildren<Pebbles>().getPebbles());
+		int oppoHead = int.Parse(heads[1].GetComponentInChildren<Pebbles>().getPebbles()); 
+		if (playerHead > oppoHead) {
 			whoIsWinner = PassingValues.MyNaming;
-		} else if (player1Pebs < player2Pebs) {
+		} else if (playerHead < oppoHead) {
 			whoIsWinner = PassingValues.OpponentNaming;
 		} else {
 			whoIsWinner = "draw";
